@@ -38,8 +38,8 @@ namespace ConnectFourControls
       switch (value)
       {
         case ColorStateEnum.InitialState:
-          // GoToState returns false if the template is not applied yet, so a colour set before
-          // OnApplyTemplate shows no visual change.
+          // GoToState returns false if the template is not applied yet; OnApplyTemplate then goes
+          // to the colour set before it.
           VisualStateManager.GoToState(this, ColorStateEnum.InitialState.ToString(), true);
           break;
         case ColorStateEnum.RedState:
@@ -65,6 +65,7 @@ namespace ConnectFourControls
       base.OnApplyTemplate();
       // The "as" cast leaves _Ellipse null if the template lacks an Ellipse named "ellipse".
       _Ellipse = GetTemplateChild(_EllipseName) as Ellipse;
+      VisualStateManager.GoToState(this, _CurrentColorState.ToString(), false);
 
     }
 
