@@ -80,7 +80,7 @@ namespace GA
         }
 
         /// <summary>
-        /// Only one vertical run is built, reaching from the cell to three rows above it; rows 5 to
+        /// Only one vertical run is built, reaching from the cell to three rows below it; rows 5 to
         /// 7 return null because that run would leave the board.
         /// </summary>
         static ConnectFourChromosome LocateVerticalChromosomes(uint Row, uint Col)

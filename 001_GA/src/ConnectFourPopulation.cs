@@ -58,7 +58,7 @@ namespace GA
                 // four.
                 if (chromose.Type == ChromosomeType.Diagonal)
                     increment = 2;
-                // Two diagonal threes give 2000, the Danger threshold; a single horizontal three
+                // One diagonal three gives 2000, the Danger threshold; a single horizontal three
                 // gives only 1000.
                 switch (chromose.Fitness)
                 {
