@@ -110,11 +110,11 @@ namespace GA
         /// </summary>
         static IList<ConnectFourChromosome> LocateDiagonalOneChromosomes(uint Row, uint Col)
         {
-            uint d = Col;
-            uint e = nConnectFourDimensionLenght - 1 - Row;
+            uint nColRoom = Col;
+            uint nRowRoom = nConnectFourDimensionLenght - 1 - Row;
             // For row 2, column 5 the column room is 5 and the row room is 5, so the start is
             // pushed back three steps to row 5, column 2.
-            uint boundcount = (d > e) ? e : d;
+            uint boundcount = (nColRoom > nRowRoom) ? nRowRoom : nColRoom;
             boundcount = (boundcount <= nTraversingDistance) ? boundcount : nTraversingDistance;
 
             uint nRow = Row + boundcount;
@@ -151,9 +151,9 @@ namespace GA
         /// </summary>
         static IList<ConnectFourChromosome> LocateDiagonalTwoChromosomes(uint Row, uint Col)
         {
-            uint a = nConnectFourDimensionLenght - 1 - Col;
-            uint c = nConnectFourDimensionLenght - 1 - Row;
-            uint boundcount = (a > c) ? c : a;
+            uint nColRoom = nConnectFourDimensionLenght - 1 - Col;
+            uint nRowRoom = nConnectFourDimensionLenght - 1 - Row;
+            uint boundcount = (nColRoom > nRowRoom) ? nRowRoom : nColRoom;
             boundcount = (boundcount <= nTraversingDistance) ? boundcount : nTraversingDistance;
 
             uint nRow = Row + boundcount; //lower boundry
