@@ -56,7 +56,7 @@ namespace GA
         {
             // Starts up to three columns left of the cell, clamped at zero because the column is
             // unsigned; for column 5 the first run spans columns 2 to 5.
-            uint Left = ((Col > nTraversingDistance)) ? (uint)(Col- nTraversingDistance) : 0;
+            uint Left = ((Col > nTraversingDistance)) ? Col - nTraversingDistance : 0;
             List<ConnectFourChromosome> Chromosomes = new List<ConnectFourChromosome>();
             
             // Stops once a run would pass the last column, and the break below stops once the run
@@ -68,9 +68,9 @@ namespace GA
                 ConnectFourChromosome chromosome = new ConnectFourChromosome();
                 chromosome.Type = ChromosomeType.Horizontal;
                 chromosome.AddGene(Row, Left);
-                chromosome.AddGene(Row, (uint)(Left + 1));
-                chromosome.AddGene(Row, (uint)(Left + 2));
-                chromosome.AddGene(Row, (uint)(Left + 3));
+                chromosome.AddGene(Row, Left + 1);
+                chromosome.AddGene(Row, Left + 2);
+                chromosome.AddGene(Row, Left + 3);
                 Chromosomes.Add(chromosome);
                 Left++;
                 

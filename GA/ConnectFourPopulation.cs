@@ -50,7 +50,7 @@ namespace GA
         void CalculatePopulationScore()
         {
             this.Score = 0;
-            int increment = 1;
+            uint increment = 1;
             foreach (ConnectFourChromosome chromose in _Population)
             {
                 increment = 1;
@@ -66,10 +66,10 @@ namespace GA
                         this.Score += _FittnessFourValueScore;
                         break;
                     case FitnessEnum.Three:
-                        this.Score += _FittnessThreeValueScore * (uint)increment;
+                        this.Score += _FittnessThreeValueScore * increment;
                         break;
                     case FitnessEnum.Two:
-                        this.Score += _FittnessTwoValueScore * (uint)increment;
+                        this.Score += _FittnessTwoValueScore * increment;
                         break;
                     case FitnessEnum.One:
                         this.Score += _FittnessOneValueScore;
