@@ -36,7 +36,7 @@ namespace GA
                     List<ConnectFourChromosome> lstVert = new List<ConnectFourChromosome>();
                     ConnectFourChromosome chromosone = LocateVerticalChromosomes(Row, Col);
                     if (null != chromosone)
-                        lstVert.Add(LocateVerticalChromosomes(Row, Col));
+                        lstVert.Add(chromosone);
                     return lstVert;
                 case DirectionEnum.ALL:
                     List<ConnectFourChromosome> lstAll = new List<ConnectFourChromosome>();
